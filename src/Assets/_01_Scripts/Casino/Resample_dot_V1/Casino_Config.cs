@@ -1,6 +1,12 @@
 using UnityEngine;
 
-public class BasicStuff : MonoBehaviour
+public class Casino_Config : MonoBehaviour
 {
-  public static char[] trim_char_arry = {'\"'};
+  public static Casino_Config Inst;
+  public char[] trim_char_arry = {'\"'};
+
+  void Awake()
+  {
+    Inst = this;
+  }
 }

@@ -1,0 +1,61 @@
+// The host's part of Unity: builds the scenes as their data would, runs the frames, takes typed commands.
+using System;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Example
+{
+  // Found by HomeHendler.Start; the games load scenes 3 to 13.
+  public static string[] Home_Objects = "BtnTripleChanse BtnLuckyCard_16 BtnLuckyCard_12 BtnRoullate00 BtnRoullate0 BtnSpintoWin BtnRoullate_Mini BtnFunTarget BtnUnderBahar BtnEuropianRoullate BtnSorat PlayWelcomVideoFrame".Split();
+
+  public static void Main()
+  {
+    Start();
+    for (string line = ""; line != null && !Application.quit; line = Console.ReadLine())
+    {
+      try { Command(line); }
+      catch (Exception e) { Console.WriteLine(e.Message); }
+      for (int frame = 0; frame < 30; frame++, Thread.Sleep(16)) Engine.Frame();
+    }
+  }
+
+  public static void Start()
+  {
+    Build("Casino_Config GS PreeLoader CommenMSG PrintingManager SocketEventManager NetworkCheck LoginProcess SocketHandler");
+    int start_Scene = Engine.all.Count;
+    SceneManager.host = scene =>
+    {
+      Engine.all.RemoveRange(start_Scene, Engine.all.Count - start_Scene);
+      if (scene is "Login") Build("LoginHendler");
+      if (scene is not 2) return;
+      Build("HomeHendler");
+      foreach (string name in Home_Objects) new GameObject(name).AddComponent<Button>();
+    };
+  }
+
+  static void Build(string behaviours)
+  {
+    foreach (string name in behaviours.Split())
+    {
+      Type type = Type.GetType(name);
+      Component behaviour = new GameObject(name).AddComponent(type);
+      foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+        if (field.FieldType.IsSubclassOf(typeof(UnityEngine.Object)))
+          field.SetValue(behaviour, field.FieldType == typeof(GameObject) ? new GameObject(field.Name) : new GameObject(field.Name).AddComponent(field.FieldType));
+      foreach (MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+        if (method.GetParameters().Length == 0)
+          new GameObject(method.Name).AddComponent<Button>().onClick.AddListener(() => Engine.Call(behaviour, method.Name));
+    }
+  }
+
+  public static void Command(string line)
+  {
+    string[] words = line.Split(' ', 3);
+    if (words[0] == "click") GameObject.Find(words[1]).GetComponent<Button>().onClick.Invoke();
+    if (words[0] == "type") GameObject.Find(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : "";
+    if (words[0] == "toggle") GameObject.Find(words[1]).GetComponent<Toggle>().isOn = words[2] == "on";
+  }
+}

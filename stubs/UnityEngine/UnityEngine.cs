@@ -1,0 +1,117 @@
+// Stand-in for the Unity engine: the members that Program's scripts and the example call. What a player would see is printed.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+  public class SerializeField : Attribute { }
+  public enum NetworkReachability { ReachableViaLocalAreaNetwork, NotReachable }
+  public class Vector3 { public static Vector3 zero = new(), one = new(); }
+
+  public static class Engine
+  {
+    public static List<GameObject> all = new();
+
+    // Prints an exception and goes on.
+    public static void Call(object o, string method)
+    {
+      try { o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(o, null); }
+      catch (TargetInvocationException e) { Console.WriteLine(e.InnerException); }
+    }
+
+    public static void Frame()
+    {
+      foreach (GameObject g in all.ToArray().Where(g => g.activeSelf))
+        foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>())
+        {
+          if (!b.started) Call(b, "Start");
+          b.started = true;
+          Call(b, "Update");
+        }
+    }
+  }
+
+  public class Object
+  {
+    public static void Destroy(Object o) => Engine.all.Remove(o as GameObject);
+  }
+
+  public class GameObject : Object
+  {
+    public string name;
+    public bool activeSelf = true;
+    internal List<Component> components = new();
+    public GameObject(string name) { this.name = name; Engine.all.Add(this); }
+    internal void Show(object value) => Console.WriteLine(name + ": " + value);
+    public GameObject gameObject => this;
+    public GameObject transform => this;
+    public Vector3 localScale { get; set => Show((field = value) == Vector3.one ? "shown" : "hidden"); }
+    public void SetActive(bool value) => Show((activeSelf = value) ? "shown" : "hidden");
+    public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+    public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+    public Component AddComponent(Type type)
+    {
+      Component c = (Component)Activator.CreateInstance(type);
+      c.gameObject = this;
+      components.Add(c);
+      Engine.Call(c, "Awake");
+      return c;
+    }
+    public static GameObject Find(string name) => Engine.all.FirstOrDefault(g => g.name == name && g.activeSelf);
+  }
+
+  public class Component : Object { public GameObject gameObject; }
+  public class MonoBehaviour : Component { internal bool started; }
+  public class AudioSource : Component { }
+
+  public static class Application
+  {
+    public static NetworkReachability internetReachability;
+    public static string persistentDataPath = AppContext.BaseDirectory;
+    public static bool quit;
+    public static void Quit() => quit = true;
+  }
+
+  // A file a key, so that they last from one run to the next.
+  public static class PlayerPrefs
+  {
+    static string File_Of(string key) => Application.persistentDataPath + "/" + key + ".pref";
+    public static bool HasKey(string key) => File.Exists(File_Of(key));
+    public static string GetString(string key) => File.ReadAllText(File_Of(key));
+    public static void SetString(string key, string value) => File.WriteAllText(File_Of(key), value);
+    public static void DeleteKey(string key) => File.Delete(File_Of(key));
+  }
+}
+
+namespace UnityEngine.Events
+{
+  public class UnityEvent
+  {
+    Action calls;
+    public void AddListener(Action call) => calls += call;
+    public void Invoke() => calls?.Invoke();
+  }
+}
+
+namespace UnityEngine.UI
+{
+  public class Text : Component { public string text { get; set => gameObject.Show(field = value); } = ""; }
+  public class InputField : Text { }
+  public class Toggle : Component { public bool isOn { get; set => gameObject.Show(field = value); } }
+  public class Button : Component { public Events.UnityEvent onClick = new(); }
+}
+
+namespace UnityEngine.Video { public class VideoPlayer : Component { } }
+
+namespace UnityEngine.SceneManagement
+{
+  public static class SceneManager
+  {
+    public static Action<object> host;
+    public static void LoadScene(object scene) { Console.WriteLine("scene " + scene); host(scene); }
+    public static void LoadSceneAsync(string scene) => LoadScene(scene);
+  }
+}
