@@ -1,4 +1,4 @@
-// The host's part of Unity: builds the scenes as their data would, runs the frames, takes typed commands.
+// Unity's part: builds the scenes as their data would, runs the frames, takes typed commands.
 using System;
 using System.Reflection;
 using System.Threading;
@@ -8,7 +8,6 @@ using UnityEngine.UI;
 
 public static class Example
 {
-  // Found by HomeHendler.Start; the games load scenes 3 to 13.
   public static string[] Home_Objects = "BtnTripleChanse BtnLuckyCard_16 BtnLuckyCard_12 BtnRoullate00 BtnRoullate0 BtnSpintoWin BtnRoullate_Mini BtnFunTarget BtnUnderBahar BtnEuropianRoullate BtnSorat PlayWelcomVideoFrame".Split();
 
   public static void Main()
@@ -16,8 +15,7 @@ public static class Example
     Start();
     for (string line = ""; line != null && !Application.quit; line = Console.ReadLine())
     {
-      try { Command(line); }
-      catch (Exception e) { Console.WriteLine(e.Message); }
+      Command(line);
       for (int frame = 0; frame < 30; frame++, Thread.Sleep(16)) Engine.Frame();
     }
   }
@@ -43,7 +41,7 @@ public static class Example
       Type type = Type.GetType(name);
       Component behaviour = new GameObject(name).AddComponent(type);
       foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-        if (field.FieldType.IsSubclassOf(typeof(UnityEngine.Object)))
+        if (field.FieldType.FullName.StartsWith("UnityEngine"))
           field.SetValue(behaviour, field.FieldType == typeof(GameObject) ? new GameObject(field.Name) : new GameObject(field.Name).AddComponent(field.FieldType));
       foreach (MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
         if (method.GetParameters().Length == 0)

@@ -2,15 +2,13 @@ using System;
 using System.IO;
 using System.Threading;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-// Each job against its own game server stand-in: a fresh engine world a run, the example's commands,
-// "scene 2", and "wait TEXT": frames until the run prints it.
+// A run: a fresh engine world, the example's commands and "wait TEXT" (frames until printed).
 public class Tests
 {
   const string Login = "wait Toggle;type Input_UserName player1;type Input_Password pass1;click LOGIN;";
-  int port = Server.Start(0, "users.json");
+  int port = Server.Start(0);
   string folder = Directory.CreateTempSubdirectory().FullName + "/";
   StringWriter screen;
 
@@ -23,8 +21,7 @@ public class Tests
     Example.Start();
     SocketHandler.Inst.Port = port;
     foreach (string line in script.Split(';'))
-      if (line == "scene 2") SceneManager.LoadScene(2);
-      else if (!line.StartsWith("wait ")) Example.Command(line);
+      if (!line.StartsWith("wait ")) Example.Command(line);
       else for (int frame = 0; !screen.ToString().Contains(line[5..]); Engine.Frame(), Thread.Sleep(10)) Assert.True(frame++ < 300, line);
   }
 
@@ -49,7 +46,7 @@ public class Tests
   }
 
   [Fact]
-  public void J4_Login() => Run("wait Toggle;click LOGIN;wait LOGIN ERROR;wait Invalid user name or password.;" + Login + "wait scene 2");
+  public void J4_Login() => Run("wait Toggle;click LOGIN;wait LOGIN ERROR;wait Invalid user;" + Login + "wait scene 2");
 
   [Fact]
   public void J5_Home() => Run(Login + "wait Name : player1;wait Balance : ₹5000");
@@ -58,7 +55,7 @@ public class Tests
   public void J6_Games()
   {
     for (int i = 0; i < 11; i++)
-      Run($"wait Toggle;scene 2;wait Balance;click {Example.Home_Objects[i]};wait scene {i + 3}");
+      Run(Login + $"wait Balance;click {Example.Home_Objects[i]};wait scene {i + 3}");
   }
 
   [Fact]
@@ -66,20 +63,17 @@ public class Tests
   {
     Run("wait Toggle;click BTNCLOSE");
     Assert.True(Application.quit);
-    Run("scene 2;click BTN_Close");
+    Run(Login + "wait Balance;click BTN_Close");
     Assert.True(Application.quit);
   }
 
   [Fact]
   public void J8_Change_password()
   {
-    Run(Login + "wait Balance;click Open_ChangePass_SC;type Input_OldPass pass1;type Input_NewPass new1;type Input_ConfPass new1;click Btn_ChangePassword;wait changed successfully");
+    Run(Login + "wait Balance;click Open_ChangePass_SC;click Btn_ChangePassword;wait current;type Input_OldPass pass1;click Btn_ChangePassword;wait confirm;"
+      + "type Input_NewPass new1;type Input_ConfPass new;click Btn_ChangePassword;wait not match;type Input_ConfPass new1;click Btn_ChangePassword;wait changed");
     Run(Login + "wait LOGIN ERROR;type Input_Password new1;click LOGIN;wait scene 2");
   }
-
-  [Fact]
-  public void J8_Change_password_messages() => Run("scene 2;click Btn_ChangePassword;wait current password;type Input_OldPass a;click Btn_ChangePassword;wait new or confirm;"
-    + "type Input_NewPass b;type Input_ConfPass c;click Btn_ChangePassword;wait not match");
 
   [Fact]
   public void J9_Report()

@@ -1,4 +1,4 @@
-// Stand-in for the casino game server: one JSON object a line on 127.0.0.1, users from users.json.
+// Stand-in for the casino game server: a JSON object a line on 127.0.0.1.
 using System;
 using System.IO;
 using System.Linq;
@@ -11,18 +11,17 @@ public static class Server
 {
   public static void Main(string[] args)
   {
-    Start(args.Length > 0 ? int.Parse(args[0]) : 5000, args.Length > 1 ? args[1] : AppContext.BaseDirectory + "users.json");
+    Start(args.Length > 0 ? int.Parse(args[0]) : 5000);
     Thread.Sleep(-1);
   }
 
-  // Returns the port, a free one for 0.
-  public static int Start(int port, string usersFile)
+  // Port 0: a free one.
+  public static int Start(int port)
   {
-    JsonArray users = JsonNode.Parse(File.ReadAllText(usersFile)).AsArray();
+    JsonArray users = JsonNode.Parse(File.ReadAllText(AppContext.BaseDirectory + "users.json")).AsArray();
     TcpListener listener = new(IPAddress.Loopback, port);
     listener.Start();
     new Thread(() => { while (true) Serve(listener.AcceptTcpClient().GetStream(), users); }) { IsBackground = true }.Start();
-    Console.WriteLine("game server on " + listener.LocalEndpoint);
     return ((IPEndPoint)listener.LocalEndpoint).Port;
   }
 

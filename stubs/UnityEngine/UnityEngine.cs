@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the members that Program's scripts and the example call. What a player would see is printed.
+// Stand-in for the Unity engine: the members that are called. What a player would see is printed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,12 +15,7 @@ namespace UnityEngine
   {
     public static List<GameObject> all = new();
 
-    // Prints an exception and goes on.
-    public static void Call(object o, string method)
-    {
-      try { o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(o, null); }
-      catch (TargetInvocationException e) { Console.WriteLine(e.InnerException); }
-    }
+    public static void Call(object o, string method) => o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(o, null);
 
     public static void Frame()
     {
@@ -34,12 +29,7 @@ namespace UnityEngine
     }
   }
 
-  public class Object
-  {
-    public static void Destroy(Object o) => Engine.all.Remove(o as GameObject);
-  }
-
-  public class GameObject : Object
+  public class GameObject
   {
     public string name;
     public bool activeSelf = true;
@@ -63,7 +53,11 @@ namespace UnityEngine
     public static GameObject Find(string name) => Engine.all.FirstOrDefault(g => g.name == name && g.activeSelf);
   }
 
-  public class Component : Object { public GameObject gameObject; }
+  public class Component
+  {
+    public GameObject gameObject;
+    public static void Destroy(GameObject o) => Engine.all.Remove(o);
+  }
   public class MonoBehaviour : Component { internal bool started; }
   public class AudioSource : Component { }
 
@@ -75,7 +69,7 @@ namespace UnityEngine
     public static void Quit() => quit = true;
   }
 
-  // A file a key, so that they last from one run to the next.
+  // A file a key: they last from one run to the next.
   public static class PlayerPrefs
   {
     static string File_Of(string key) => Application.persistentDataPath + "/" + key + ".pref";

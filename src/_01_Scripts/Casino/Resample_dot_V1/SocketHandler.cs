@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Net.Sockets;
@@ -9,7 +8,7 @@ using UnityEngine.SceneManagement;
 public class SocketHandler : MonoBehaviour
 {
   public static SocketHandler Inst;
-  public static event Action OnSocketOpenCustomCall;
+  public static event System.Action OnSocketOpenCustomCall;
 
   public string Host = "127.0.0.1";
   public int Port = 5000;
