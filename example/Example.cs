@@ -1,4 +1,4 @@
-// Unity's part: builds the scenes as their data would, runs the frames, takes typed commands.
+// Unity's part: builds the scenes, runs the frames, takes typed commands.
 using System;
 using System.Reflection;
 using System.Threading;
@@ -40,20 +40,21 @@ public static class Example
     {
       Type type = Type.GetType(name);
       Component behaviour = new GameObject(name).AddComponent(type);
-      foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+      foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
         if (field.FieldType.FullName.StartsWith("UnityEngine"))
           field.SetValue(behaviour, field.FieldType == typeof(GameObject) ? new GameObject(field.Name) : new GameObject(field.Name).AddComponent(field.FieldType));
-      foreach (MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+      foreach (var method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
         if (method.GetParameters().Length == 0)
-          new GameObject(method.Name).AddComponent<Button>().onClick.AddListener(() => Engine.Call(behaviour, method.Name));
+          new GameObject(method.Name).AddComponent<Button>().onClick.AddListener(() => method.Invoke(behaviour, null));
     }
   }
 
   public static void Command(string line)
   {
-    string[] words = line.Split(' ', 3);
-    if (words[0] == "click") GameObject.Find(words[1]).GetComponent<Button>().onClick.Invoke();
-    if (words[0] == "type") GameObject.Find(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : "";
-    if (words[0] == "toggle") GameObject.Find(words[1]).GetComponent<Toggle>().isOn = words[2] == "on";
+    string[] words = (line + "  ").Split(' ', 3);
+    GameObject target = GameObject.Find(words[1]);
+    if (words[0] == "click") target.GetComponent<Button>().onClick.Invoke();
+    if (words[0] == "type") target.GetComponent<InputField>().text = words[2].Trim();
+    if (words[0] == "toggle") target.GetComponent<Toggle>().isOn = words[2].Trim() == "on";
   }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the JSONObject Unity plug-in, on System.Text.Json.
+// Stand-in for the JSONObject Unity plug-in.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;

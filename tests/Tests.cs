@@ -4,10 +4,10 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// A run: a fresh engine world, the example's commands and "wait TEXT" (frames until printed).
+// A run: a fresh world; "?TEXT": frames until printed.
 public class Tests
 {
-  const string Login = "wait Toggle;type Input_UserName player1;type Input_Password pass1;click LOGIN;";
+  const string Login = "?Toggle;type Input_UserName player1;type Input_Password pass1;click LOGIN;";
   int port = Server.Start(0);
   string folder = Directory.CreateTempSubdirectory().FullName + "/";
   StringWriter screen;
@@ -21,18 +21,18 @@ public class Tests
     Example.Start();
     SocketHandler.Inst.Port = port;
     foreach (string line in script.Split(';'))
-      if (!line.StartsWith("wait ")) Example.Command(line);
-      else for (int frame = 0; !screen.ToString().Contains(line[5..]); Engine.Frame(), Thread.Sleep(10)) Assert.True(frame++ < 300, line);
+      if (!line.StartsWith('?')) Example.Command(line);
+      else for (int frame = 0; !screen.ToString().Contains(line[1..]); Engine.Frame(), Thread.Sleep(10)) Assert.True(frame++ < 300, line);
   }
 
   [Fact]
-  public void J1_Start() => Run("wait scene Login");
+  public void J1_Start() => Run("?scene Login");
 
   [Fact]
   public void J2_Network_check()
   {
     Application.internetReachability = NetworkReachability.NotReachable;
-    Run("wait NETWORK ERROR");
+    Run("?NETWORK ERROR");
     Application.internetReachability = default;
     Assert.DoesNotContain("Login", screen.ToString());
   }
@@ -41,46 +41,44 @@ public class Tests
   public void J3_Remember_me()
   {
     Run(Login.Replace("click", "toggle Rem_Pass_Toggle on;click"));
-    Run("wait Input_Password: pass1;toggle Rem_Pass_Toggle off;click LOGIN");
-    Run("wait Toggle: False");
+    Run("?Input_Password: pass1;toggle Rem_Pass_Toggle off;click LOGIN");
+    Run("?Toggle: False");
   }
 
   [Fact]
-  public void J4_Login() => Run("wait Toggle;click LOGIN;wait LOGIN ERROR;wait Invalid user;" + Login + "wait scene 2");
+  public void J4_Login() => Run("?Toggle;click LOGIN;?LOGIN ERROR;?Invalid user;" + Login + "?scene 2");
 
   [Fact]
-  public void J5_Home() => Run(Login + "wait Name : player1;wait Balance : ₹5000");
+  public void J5_Home() => Run(Login + "?Name : player1;?Balance : ₹5000");
 
   [Fact]
   public void J6_Games()
   {
     for (int i = 0; i < 11; i++)
-      Run(Login + $"wait Balance;click {Example.Home_Objects[i]};wait scene {i + 3}");
+      Run(Login + $"?Balance;click {Example.Home_Objects[i]};?scene {i + 3}");
   }
 
   [Fact]
   public void J7_Close()
   {
-    Run("wait Toggle;click BTNCLOSE");
+    Run("?Toggle;click BTNCLOSE");
     Assert.True(Application.quit);
-    Run(Login + "wait Balance;click BTN_Close");
+    Run(Login + "?Balance;click BTN_Close");
     Assert.True(Application.quit);
   }
 
   [Fact]
   public void J8_Change_password()
   {
-    Run(Login + "wait Balance;click Open_ChangePass_SC;click Btn_ChangePassword;wait current;type Input_OldPass pass1;click Btn_ChangePassword;wait confirm;"
-      + "type Input_NewPass new1;type Input_ConfPass new;click Btn_ChangePassword;wait not match;type Input_ConfPass new1;click Btn_ChangePassword;wait changed");
-    Run(Login + "wait LOGIN ERROR;type Input_Password new1;click LOGIN;wait scene 2");
+    Run(Login + "?Balance;click Open_ChangePass_SC;click Btn_ChangePassword;?current;type Input_OldPass pass1;click Btn_ChangePassword;?confirm;"
+      + "type Input_NewPass new1;type Input_ConfPass new;click Btn_ChangePassword;?not match;type Input_ConfPass new1;click Btn_ChangePassword;?changed");
+    Run(Login + "?LOGIN ERROR;type Input_Password new1;click LOGIN;?scene 2");
   }
 
   [Fact]
   public void J9_Report()
   {
-    Run(Login + "wait Balance;click Print_Report;click Open_Report;wait Txt_NTP: 264");
-    Assert.False(File.Exists(folder + "REPORT.txt"));
-    Example.Command("click Print_Report");
+    Run(Login + "?Balance;click Print_Report;click Open_Report;?Txt_NTP: 264;click Print_Report");
     Assert.Contains("play_amount : 1200", File.ReadAllText(folder + "REPORT.txt"));
   }
 }

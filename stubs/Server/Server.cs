@@ -1,4 +1,4 @@
-// Stand-in for the casino game server: a JSON object a line on 127.0.0.1.
+// Stand-in for the casino game server: a JSON object a line.
 using System;
 using System.IO;
 using System.Linq;
@@ -15,36 +15,35 @@ public static class Server
     Thread.Sleep(-1);
   }
 
-  // Port 0: a free one.
   public static int Start(int port)
   {
     JsonArray users = JsonNode.Parse(File.ReadAllText(AppContext.BaseDirectory + "users.json")).AsArray();
     TcpListener listener = new(IPAddress.Loopback, port);
     listener.Start();
-    new Thread(() => { while (true) Serve(listener.AcceptTcpClient().GetStream(), users); }) { IsBackground = true }.Start();
+    new Thread(() => { while (true) Serve(listener.AcceptTcpClient().GetStream()); }) { IsBackground = true }.Start();
     return ((IPEndPoint)listener.LocalEndpoint).Port;
-  }
 
-  static async void Serve(NetworkStream stream, JsonArray users)
-  {
-    StreamReader reader = new(stream);
-    StreamWriter writer = new(stream) { AutoFlush = true };
-    JsonNode user = null;
-    for (string line; (line = await reader.ReadLineAsync()) != null;)
+    async void Serve(NetworkStream stream)
     {
-      JsonNode request = JsonNode.Parse(line), data = request["data"];
-      string en = (string)request["en"];
-      JsonObject answer = new();
-      if (en == "AppLunchDetails")
-        user = users.FirstOrDefault(u => (string)u["user_name"] == (string)data["user_name"] && (string)u["password"] == (string)data["password"]);
-      if (user == null)
-        answer["error"] = "Invalid user name or password.";
-      else if (en == "ResetPassword")
-        user["password"] = (string)data["new_password"];
-      else
-        foreach (var field in user.AsObject().Where(f => en == "REPORT" ? f.Key is not ("password" or "total_chips") : f.Key is "user_name" or "total_chips"))
-          answer[field.Key] = field.Value.DeepClone();
-      writer.WriteLine(new JsonObject { ["en"] = en, ["data"] = answer }.ToJsonString());
+      StreamReader reader = new(stream);
+      StreamWriter writer = new(stream) { AutoFlush = true };
+      JsonNode user = null;
+      for (string line; (line = await reader.ReadLineAsync()) != null;)
+      {
+        JsonNode request = JsonNode.Parse(line), data = request["data"];
+        string en = (string)request["en"];
+        JsonObject answer = new();
+        if (en == "AppLunchDetails")
+          user = users.FirstOrDefault(u => (string)u["user_name"] == (string)data["user_name"] && (string)u["password"] == (string)data["password"]);
+        if (user == null)
+          answer["error"] = "Invalid user name or password.";
+        else if (en == "ResetPassword")
+          user["password"] = (string)data["new_password"];
+        else
+          foreach (var field in user.AsObject().Where(f => en == "REPORT" ? f.Key is not ("password" or "total_chips") : f.Key is "user_name" or "total_chips"))
+            answer[field.Key] = field.Value.DeepClone();
+        writer.WriteLine(new JsonObject { ["en"] = en, ["data"] = answer }.ToJsonString());
+      }
     }
   }
 }

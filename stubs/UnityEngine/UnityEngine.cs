@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the members that are called. What a player would see is printed.
+// Stand-in for the Unity engine; what a player would see is printed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,16 +15,15 @@ namespace UnityEngine
   {
     public static List<GameObject> all = new();
 
-    public static void Call(object o, string method) => o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(o, null);
+    public static void Call(object o, string method) => o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(o, null);
 
     public static void Frame()
     {
-      foreach (GameObject g in all.ToArray().Where(g => g.activeSelf))
+      foreach (GameObject g in all.ToArray())
         foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>())
         {
-          if (!b.started) Call(b, "Start");
+          Call(b, b.started ? "Update" : "Start");
           b.started = true;
-          Call(b, "Update");
         }
     }
   }
@@ -32,14 +31,13 @@ namespace UnityEngine
   public class GameObject
   {
     public string name;
-    public bool activeSelf = true;
     internal List<Component> components = new();
     public GameObject(string name) { this.name = name; Engine.all.Add(this); }
     internal void Show(object value) => Console.WriteLine(name + ": " + value);
     public GameObject gameObject => this;
     public GameObject transform => this;
     public Vector3 localScale { get; set => Show((field = value) == Vector3.one ? "shown" : "hidden"); }
-    public void SetActive(bool value) => Show((activeSelf = value) ? "shown" : "hidden");
+    public void SetActive(bool value) => Show(value ? "shown" : "hidden");
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
     public Component AddComponent(Type type)
@@ -50,7 +48,7 @@ namespace UnityEngine
       Engine.Call(c, "Awake");
       return c;
     }
-    public static GameObject Find(string name) => Engine.all.FirstOrDefault(g => g.name == name && g.activeSelf);
+    public static GameObject Find(string name) => Engine.all.FirstOrDefault(g => g.name == name);
   }
 
   public class Component
@@ -72,7 +70,7 @@ namespace UnityEngine
   // A file a key: they last from one run to the next.
   public static class PlayerPrefs
   {
-    static string File_Of(string key) => Application.persistentDataPath + "/" + key + ".pref";
+    static string File_Of(string key) => Path.Combine(Application.persistentDataPath, key);
     public static bool HasKey(string key) => File.Exists(File_Of(key));
     public static string GetString(string key) => File.ReadAllText(File_Of(key));
     public static void SetString(string key, string value) => File.WriteAllText(File_Of(key), value);
@@ -82,12 +80,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Events
 {
-  public class UnityEvent
-  {
-    Action calls;
-    public void AddListener(Action call) => calls += call;
-    public void Invoke() => calls?.Invoke();
-  }
+  public class UnityEvent { Action calls; public void AddListener(Action call) => calls += call; public void Invoke() => calls?.Invoke(); }
 }
 
 namespace UnityEngine.UI

@@ -3,7 +3,7 @@ using UnityEngine;
 public class GS : MonoBehaviour
 {
   public static GS Inst;
-  public UserData _userData = new UserData();
+  public UserData _userData = new();
 
   void Awake()
   {

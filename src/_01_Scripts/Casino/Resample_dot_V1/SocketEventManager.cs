@@ -11,7 +11,7 @@ public class SocketEventManager : MonoBehaviour
 
   JSONObject Event(string en, JSONObject data)
   {
-    JSONObject obj = new JSONObject();
+    JSONObject obj = new();
     obj.AddField("en", en);
     obj.AddField("data", data);
     return obj;
@@ -19,7 +19,7 @@ public class SocketEventManager : MonoBehaviour
 
   public JSONObject AppLunchDetails(string user_name, string password)
   {
-    JSONObject data = new JSONObject();
+    JSONObject data = new();
     data.AddField("user_name", user_name);
     data.AddField("password", password);
     return Event("AppLunchDetails", data);
@@ -27,13 +27,13 @@ public class SocketEventManager : MonoBehaviour
 
   public JSONObject ResetPassword(string new_password)
   {
-    JSONObject data = new JSONObject();
+    JSONObject data = new();
     data.AddField("new_password", new_password);
     return Event("ResetPassword", data);
   }
 
   public JSONObject REPORT()
   {
-    return Event("REPORT", new JSONObject());
+    return Event("REPORT", new());
   }
 }

@@ -14,7 +14,7 @@ public class SocketHandler : MonoBehaviour
   public int Port = 5000;
 
   StreamWriter writer;
-  ConcurrentQueue<string> received = new ConcurrentQueue<string>();
+  ConcurrentQueue<string> received = new();
 
   void Awake()
   {
@@ -25,12 +25,12 @@ public class SocketHandler : MonoBehaviour
   {
     if (!NetworkCheck.IsInternetConnection())
     {
-      CommenMSG.Inst.MSG("NETWORK ERROR", "Please check your internet connection.!");
+      CommenMSG.Inst.MSG("NETWORK ERROR", "No internet connection.!");
       return;
     }
     NetworkStream stream = new TcpClient(Host, Port).GetStream();
-    writer = new StreamWriter(stream) { AutoFlush = true };
-    StreamReader reader = new StreamReader(stream);
+    writer = new(stream) { AutoFlush = true };
+    StreamReader reader = new(stream);
     new Thread(() =>
     {
       for (string line; (line = reader.ReadLine()) != null;)
@@ -50,7 +50,7 @@ public class SocketHandler : MonoBehaviour
   {
     while (received.TryDequeue(out string line))
     {
-      JSONObject obj = new JSONObject(line);
+      JSONObject obj = new(line);
       string en = obj.GetField("en").ToString().Trim(Casino_Config.Inst.trim_char_arry);
       JSONObject data = obj.GetField("data");
 
