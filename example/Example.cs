@@ -13,7 +13,7 @@ public static class Example
   public static void Main()
   {
     Start();
-    for (string line = ""; line != null && !Application.quit; line = Console.ReadLine())
+    for (string line = ""; line != null; line = Application.quit ? null : Console.ReadLine())
     {
       Command(line);
       for (int frame = 0; frame < 30; frame++, Thread.Sleep(16)) Engine.Frame();
