@@ -53,8 +53,8 @@ public static class Example
   {
     string[] words = (line + "  ").Split(' ', 3);
     GameObject target = GameObject.Find(words[1]);
-    if (words[0] == "click") target.GetComponent<Button>().onClick.Invoke();
-    if (words[0] == "type") target.GetComponent<InputField>().text = words[2].Trim();
-    if (words[0] == "toggle") target.GetComponent<Toggle>().isOn = words[2].Trim() == "on";
+    if (words[0] == "click") target?.GetComponent<Button>()?.onClick.Invoke();
+    if (words[0] == "type") target?.GetComponent<InputField>()?.text = words[2].Trim();
+    if (words[0] == "toggle") target?.GetComponent<Toggle>()?.isOn = words[2].Trim() == "on";
   }
 }
