@@ -34,7 +34,6 @@ namespace UnityEngine
     internal List<Component> components = new();
     public GameObject(string name) { this.name = name; Engine.all.Add(this); }
     internal void Show(object value) => Console.WriteLine(name + ": " + value);
-    public GameObject gameObject => this;
     public GameObject transform => this;
     public Vector3 localScale { get; set => Show((field = value) == Vector3.one ? "shown" : "hidden"); }
     public void SetActive(bool value) => Show(value ? "shown" : "hidden");

@@ -62,7 +62,7 @@ public class HomeHendler : MonoBehaviour
 
     void stop_welcomAnim()
     {
-        GameObject.Find("PlayWelcomVideoFrame").gameObject.SetActive(false);
+        GameObject.Find("PlayWelcomVideoFrame").SetActive(false);
     }
 
     void BTN_DoubleChanse()
