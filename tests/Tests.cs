@@ -26,10 +26,10 @@ public class Tests
   }
 
   [Fact]
-  public void J1_Start() => Run("?scene Login");
+  public void Start() => Run("?scene Login");
 
   [Fact]
-  public void J2_Network_check()
+  public void Network_check()
   {
     Application.internetReachability = NetworkReachability.NotReachable;
     Run("?NETWORK ERROR");
@@ -38,7 +38,7 @@ public class Tests
   }
 
   [Fact]
-  public void J3_Remember_me()
+  public void Remember_me()
   {
     Run(Login.Replace("click", "toggle Rem_Pass_Toggle on;click"));
     Run("?Input_Password: pass1;toggle Rem_Pass_Toggle off;click LOGIN");
@@ -46,20 +46,20 @@ public class Tests
   }
 
   [Fact]
-  public void J4_Login() => Run("?Toggle;click LOGIN;?LOGIN ERROR;?Invalid user;" + Login + "?scene 2");
+  public void Bad_then_good_login() => Run("?Toggle;click LOGIN;?LOGIN ERROR;?Invalid user;" + Login + "?scene 2");
 
   [Fact]
-  public void J5_Home() => Run(Login + "?Name : player1;?Balance : ₹5000");
+  public void Home() => Run(Login + "?Name : player1;?Balance : ₹5000");
 
   [Fact]
-  public void J6_Games()
+  public void Games()
   {
     for (int i = 0; i < 11; i++)
       Run(Login + $"?Balance;click {Example.Home_Objects[i]};?scene {i + 3}");
   }
 
   [Fact]
-  public void J7_Close()
+  public void Close()
   {
     Run("?Toggle;click BTNCLOSE");
     Assert.True(Application.quit);
@@ -68,7 +68,7 @@ public class Tests
   }
 
   [Fact]
-  public void J8_Change_password()
+  public void Change_password()
   {
     Run(Login + "?Balance;click Open_ChangePass_SC;click Btn_ChangePassword;?current;type Input_OldPass pass1;click Btn_ChangePassword;?confirm;"
       + "type Input_NewPass new1;type Input_ConfPass new;click Btn_ChangePassword;?not match;type Input_ConfPass new1;click Btn_ChangePassword;?changed");
@@ -76,7 +76,7 @@ public class Tests
   }
 
   [Fact]
-  public void J9_Report()
+  public void Report()
   {
     Run(Login + "?Balance;click Print_Report;click Open_Report;?Txt_NTP: 264;click Print_Report");
     Assert.Contains("play_amount : 1200", File.ReadAllText(folder + "REPORT.txt"));
