@@ -47,7 +47,7 @@ public class HomeHendler : MonoBehaviour
         GameObject.Find("BtnLuckyCard_12").GetComponent<Button>().onClick.AddListener(BTN_LuckyCard_12);
         GameObject.Find("BtnTripleChanse").GetComponent<Button>().onClick.AddListener(BTN_TripleChanse);
 
-        GameObject.Find("BtnRoullate00").GetComponent<Button>().onClick.AddListener(BTN_Roullate);
+        GameObject.Find("BtnRoullate00").GetComponent<Button>().onClick.AddListener(BTN_Roullate00);
         GameObject.Find("BtnRoullate0").GetComponent<Button>().onClick.AddListener(BTN_Roullate0);
         GameObject.Find("BtnSpintoWin").GetComponent<Button>().onClick.AddListener(BTN_SpinToWin);
         GameObject.Find("BtnRoullate_Mini").GetComponent<Button>().onClick.AddListener(BTN_Roullate_mini);
@@ -88,7 +88,7 @@ public class HomeHendler : MonoBehaviour
         SceneManager.LoadScene(3);
     }
 
-    void BTN_Roullate()
+    void BTN_Roullate00()
     {
         SceneManager.LoadScene(6);
     }
